@@ -71,7 +71,7 @@ namespace Dig
             renderer.enabled = false;
         }
 
-        public void SetActive(Utils.TileType type, bool dug, bool dugNorth, bool dugEast, bool dugSouth, bool dugWest)
+        public void SetActive(Utils.TileType type, bool dug, bool dugNorth, bool dugEast, bool dugSouth, bool dugWest = false)
         {
             TileType = type;
             Dug = dug;

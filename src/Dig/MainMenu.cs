@@ -237,7 +237,7 @@ namespace Dig
 
 		private void SetupScreenAndAds ()
 		{
-			if (Utils.DeviceAspectRatio == DeviceAspectRatio.ThreeByTwo) {
+			if (Utils.DeviceAspectRatio == Utils.AspectRatio.x3y2) {
 				mainCamera.ZoomFactor = Utils.ScreenWidth / 480f;
 
 				titleSpritePosition = -1080;

@@ -10,7 +10,7 @@ using System;
 
 using UnityEngine;
 
-using Utils = WP8Utils.Utils;
+using Utils = Dig.Common.Utils;
 
 namespace Dig.Common
 {

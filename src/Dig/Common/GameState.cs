@@ -13,7 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using Utils = WP8Utils.Utils;
+using Utils = Dig.Common.Utils;
 
 namespace Dig.Common
 {

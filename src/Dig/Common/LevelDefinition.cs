@@ -6,7 +6,7 @@
 using UnityEngine;
 
 using System.Collections.Generic;
-using Utils = WP8Utils.Utils;
+using Utils = Dig.Common.Utils;
 
 namespace Dig.Common
 {

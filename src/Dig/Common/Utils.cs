@@ -143,7 +143,8 @@ namespace Dig.Common
 			x10y16,	//	2		Kindle/Nexus/HTC One
 			x2y3,	//	3		Galaxy Tab
 			x3y4,	//	4		Classic
-			x4y5	//	5
+			x4y5,	//	5
+			x3y2
 		}
 		
 		public static AspectRatio DeviceAspectRatio = AspectRatio.x9y15;
