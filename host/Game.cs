@@ -1,8 +1,12 @@
 // The host's commands (tap, drag, back, wait, show, quit) on top of the engine stand-in; tests drive
 // a Game in-process, the console start reads them from standard input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using UnityEngine;
 
@@ -10,7 +14,7 @@ namespace Host
 {
 	public class Game
 	{
-		private static bool utilsLoaded;
+		private static List<KeyValuePair<FieldInfo, object>> initialStatics;
 		private readonly TextWriter output;
 
 		public bool Ended { get; private set; }
@@ -33,18 +37,40 @@ namespace Host
 			EngineHost.OnError = e => output.WriteLine("error: " + e.GetType().Name + ": " + e.Message
 				+ (e.TargetSite == null ? "" : " (in " + e.TargetSite.DeclaringType + "." + e.TargetSite.Name + ")"));
 			Scenes.Register();
-			// The game keeps its player in statics that Unity's player would load once per start.
-			Dig.Common.Utils.gameState = null;
-			Dig.Common.Utils.InGame = false;
-			if (utilsLoaded)
+			FreshStatics();
+		}
+
+		// A new process would start the game's and the plug-ins' statics afresh and read the player
+		// from PlayerPrefs (Utils' static constructor): the first Game lets the runtime do it and keeps
+		// those statics' values; later ones put those values back and read the player again.
+		private static void FreshStatics()
+		{
+			Type utils = typeof(Dig.Common.Utils);
+			if (initialStatics == null)
 			{
-				Dig.Common.Utils.LoadPlayerState();
+				RuntimeHelpers.RunClassConstructor(utils.TypeHandle);
+				initialStatics = new List<KeyValuePair<FieldInfo, object>>();
+				foreach (Type t in utils.Assembly.GetTypes().Concat(typeof(tk2dButton).Assembly.GetTypes().Where(t => t.Namespace != "UnityEngine")))
+				{
+					if (t.IsGenericTypeDefinition || t.IsDefined(typeof(CompilerGeneratedAttribute), false))
+					{
+						continue;
+					}
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						if (!f.IsLiteral && !f.IsInitOnly)
+						{
+							initialStatics.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
+						}
+					}
+				}
+				return;
 			}
-			else
+			foreach (KeyValuePair<FieldInfo, object> pair in initialStatics)
 			{
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dig.Common.Utils).TypeHandle);
-				utilsLoaded = true;
+				pair.Key.SetValue(null, pair.Value);
 			}
+			Dig.Common.Utils.LoadPlayerState();
 		}
 
 		public void Start()

@@ -146,8 +146,14 @@ public static class GameScene
 		Touchable(Sprite("MineDialogCloseButton", mines, 460, 40, "CloseButton"), 20);
 
 		Touchable(Sprite("TutorialButton", hud, 60, 590, "TutorialButton"), 30).AddComponent<tk2dButton>();
+		// The scroll hint level 1 shows after the welcome tip: it fades in, stays a few seconds and goes.
 		GameObject movement = Sprite("TutorialScreenMovement", hud, 240, 400, "Tutorial_Movement");
 		Text("TutorialMovementLabel", movement, 0, -60, "Drag up and down to scroll");
+		FadeAllChildrenScript hint = movement.AddComponent<FadeAllChildrenScript>();
+		hint.FadeInStartTime = 0.5f;
+		hint.FadeInDuration = 1f;
+		hint.FadeOutStartTime = 6f;
+		hint.FadeOutDuration = 1f;
 	}
 
 	// Loading, tutorial and end-game screens ride on the camera outside the HUD; the pause menu,

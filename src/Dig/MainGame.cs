@@ -1677,6 +1677,7 @@ namespace Dig
 
         private void CloseOptions()
         {
+            optionsScreen.Hide(true);
             this.transform.localPosition = new Vector3(1000f, 0f, -20f);
         }
 

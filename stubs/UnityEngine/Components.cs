@@ -77,7 +77,6 @@ namespace UnityEngine
 	public class SphereCollider : Collider
 	{
 		public float radius = 0.5f;
-		public Vector3 center;
 	}
 
 	public struct Ray
@@ -96,26 +95,10 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
-
-		public Transform transform
-		{
-			get { return collider == null ? null : collider.transform; }
-		}
 	}
 
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-		{
-			return Raycast(ray, out hitInfo, float.PositiveInfinity, -5);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-		{
-			return Raycast(ray, out hitInfo, distance, -5);
-		}
-
 		// Hits the object the host touches when it is active, has an enabled collider and its
 		// layer is in the mask.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
@@ -132,7 +115,6 @@ namespace UnityEngine
 				{
 					hitInfo.collider = (Collider)c;
 					hitInfo.point = target.transform.position;
-					hitInfo.distance = 1f;
 					return true;
 				}
 			}

@@ -720,7 +720,7 @@ namespace UnityEngine
 					continue;
 				}
 				SphereCollider a = live[i];
-				Vector3 pa = a.transform.position + a.center;
+				Vector3 pa = a.transform.position;
 				for (int j = 0; j < live.Count; j++)
 				{
 					SphereCollider b = live[j];
@@ -728,7 +728,7 @@ namespace UnityEngine
 					{
 						continue;
 					}
-					Vector3 pb = b.transform.position + b.center;
+					Vector3 pb = b.transform.position;
 					float dx = pa.x - pb.x;
 					float dy = pa.y - pb.y;
 					float r = a.radius + b.radius;

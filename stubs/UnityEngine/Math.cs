@@ -20,41 +20,6 @@ namespace UnityEngine
 			get { return new Vector2(0f, 0f); }
 		}
 
-		public static Vector2 operator +(Vector2 a, Vector2 b)
-		{
-			return new Vector2(a.x + b.x, a.y + b.y);
-		}
-
-		public static Vector2 operator -(Vector2 a, Vector2 b)
-		{
-			return new Vector2(a.x - b.x, a.y - b.y);
-		}
-
-		public static Vector2 operator *(Vector2 a, float d)
-		{
-			return new Vector2(a.x * d, a.y * d);
-		}
-
-		public static bool operator ==(Vector2 a, Vector2 b)
-		{
-			return (a - b).x * (a - b).x + (a - b).y * (a - b).y < 9.99999944E-11f;
-		}
-
-		public static bool operator !=(Vector2 a, Vector2 b)
-		{
-			return !(a == b);
-		}
-
-		public override bool Equals(object o)
-		{
-			return o is Vector2 && x == ((Vector2)o).x && y == ((Vector2)o).y;
-		}
-
-		public override int GetHashCode()
-		{
-			return x.GetHashCode() ^ (y.GetHashCode() << 2);
-		}
-
 		public static implicit operator Vector3(Vector2 v)
 		{
 			return new Vector3(v.x, v.y, 0f);
@@ -84,21 +49,9 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			z = 0f;
-		}
-
 		public static Vector3 zero
 		{
 			get { return new Vector3(0f, 0f, 0f); }
-		}
-
-		public static Vector3 one
-		{
-			get { return new Vector3(1f, 1f, 1f); }
 		}
 
 		public static Vector3 forward
@@ -116,15 +69,6 @@ namespace UnityEngine
 			get { return x * x + y * y + z * z; }
 		}
 
-		public Vector3 normalized
-		{
-			get
-			{
-				float m = magnitude;
-				return m > 1E-05f ? this / m : zero;
-			}
-		}
-
 		public static Vector3 operator +(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -135,17 +79,7 @@ namespace UnityEngine
 			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		}
 
-		public static Vector3 operator -(Vector3 a)
-		{
-			return new Vector3(-a.x, -a.y, -a.z);
-		}
-
 		public static Vector3 operator *(Vector3 a, float d)
-		{
-			return new Vector3(a.x * d, a.y * d, a.z * d);
-		}
-
-		public static Vector3 operator *(float d, Vector3 a)
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
@@ -198,29 +132,15 @@ namespace UnityEngine
 			return current + d / m * maxDistanceDelta;
 		}
 
+		// A critically damped spring towards the target that never overshoots it.
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
 		{
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, float.PositiveInfinity, Time.deltaTime);
-		}
-
-		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed)
-		{
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
-		}
-
-		// A critically damped spring towards the target, limited to maxSpeed, never overshooting.
-		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
-		{
+			float deltaTime = Time.deltaTime;
 			smoothTime = Math.Max(0.0001f, smoothTime);
 			float omega = 2f / smoothTime;
 			float k = omega * deltaTime;
 			float decay = 1f / (1f + k + 0.48f * k * k + 0.235f * k * k * k);
 			Vector3 change = current - target;
-			float maxChange = maxSpeed * smoothTime;
-			if (change.magnitude > maxChange)
-			{
-				change = change.normalized * maxChange;
-			}
 			Vector3 goal = current - change;
 			Vector3 temp = (currentVelocity + change * omega) * deltaTime;
 			currentVelocity = (currentVelocity - temp * omega) * decay;
@@ -244,15 +164,9 @@ namespace UnityEngine
 	{
 		private Vector3 angles;
 
-		public static Quaternion identity
-		{
-			get { return new Quaternion(); }
-		}
-
 		public Vector3 eulerAngles
 		{
 			get { return angles; }
-			set { angles = value; }
 		}
 
 		public static Quaternion Euler(float x, float y, float z)
@@ -281,10 +195,6 @@ namespace UnityEngine
 			this.g = g;
 			this.b = b;
 			this.a = a;
-		}
-
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
 		}
 
 		public static Color white
@@ -331,18 +241,11 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
 		public const float Rad2Deg = 57.29578f;
-		public const float Deg2Rad = 0.017453292f;
 
 		public static float Sin(float f)
 		{
 			return (float)Math.Sin(f);
-		}
-
-		public static float Cos(float f)
-		{
-			return (float)Math.Cos(f);
 		}
 
 		public static float Atan2(float y, float x)
@@ -350,39 +253,14 @@ namespace UnityEngine
 			return (float)Math.Atan2(y, x);
 		}
 
-		public static float Sqrt(float f)
-		{
-			return (float)Math.Sqrt(f);
-		}
-
 		public static float Abs(float f)
 		{
 			return Math.Abs(f);
 		}
 
-		public static float Min(float a, float b)
-		{
-			return a < b ? a : b;
-		}
-
-		public static float Max(float a, float b)
-		{
-			return a > b ? a : b;
-		}
-
-		public static float Clamp(float value, float min, float max)
-		{
-			return value < min ? min : (value > max ? max : value);
-		}
-
 		public static float Clamp01(float value)
 		{
-			return Clamp(value, 0f, 1f);
-		}
-
-		public static float Lerp(float a, float b, float t)
-		{
-			return a + (b - a) * Clamp01(t);
+			return value < 0f ? 0f : (value > 1f ? 1f : value);
 		}
 	}
 }

@@ -58,15 +58,6 @@ namespace UnityEngine
 			return EngineHost.Clone(original);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = EngineHost.Clone(original);
-			Transform t = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
-		}
-
 		public static void Destroy(Object obj)
 		{
 			EngineHost.QueueDestroy(obj, 0f);
@@ -87,10 +78,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public int layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name) : this(name, true)
 		{
@@ -134,11 +121,6 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			EngineHost.SetActive(this, value);
-		}
-
-		public bool CompareTag(string value)
-		{
-			return tag == value;
 		}
 
 		public T AddComponent<T>() where T : Component
@@ -300,12 +282,6 @@ namespace UnityEngine
 			set { owner.name = value; }
 		}
 
-		public string tag
-		{
-			get { return owner.tag; }
-			set { owner.tag = value; }
-		}
-
 		public Renderer renderer
 		{
 			get { return owner.GetComponent<Renderer>(); }
@@ -326,19 +302,9 @@ namespace UnityEngine
 			return owner.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return owner.GetComponent(type);
-		}
-
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			return owner.GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-		{
-			return owner.GetComponentsInChildren<T>(includeInactive);
 		}
 	}
 

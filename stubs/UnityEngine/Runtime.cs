@@ -29,11 +29,6 @@ namespace UnityEngine
 			get { return scale; }
 			set { scale = value; }
 		}
-
-		public static int frameCount
-		{
-			get { return frames; }
-		}
 	}
 
 	public enum KeyCode
@@ -116,11 +111,6 @@ namespace UnityEngine
 		public static string absoluteURL
 		{
 			get { return ""; }
-		}
-
-		public static string loadedLevelName
-		{
-			get { return EngineHost.CurrentScene; }
 		}
 
 		// The host builds the scene at the end of the frame.

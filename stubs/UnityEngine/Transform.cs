@@ -1,11 +1,10 @@
 // Stands in for the Unity engine's Transform. Positions compose by translation only (enough for this
 // game); children named by a look-up that the scene lacks are created on that look-up.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
@@ -37,22 +36,10 @@ namespace UnityEngine
 			set { euler = value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		public Quaternion rotation
 		{
 			get { return Quaternion.Euler(parentTransform == null ? euler : parentTransform.rotation.eulerAngles + euler); }
 			set { euler = parentTransform == null ? value.eulerAngles : value.eulerAngles - parentTransform.rotation.eulerAngles; }
-		}
-
-		public Quaternion localRotation
-		{
-			get { return Quaternion.Euler(euler); }
-			set { euler = value.eulerAngles; }
 		}
 
 		private static float Wrap(float angle)
@@ -91,11 +78,6 @@ namespace UnityEngine
 		public Transform GetChild(int index)
 		{
 			return children[index];
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return new List<Transform>(children).GetEnumerator();
 		}
 
 		// "A/B" walks down; a missing child is created (active, at the parent's origin).

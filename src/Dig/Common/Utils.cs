@@ -1073,6 +1073,7 @@ namespace Dig.Common
 			{
 				AdMobAndroidManager.interstitialReceivedAdEvent += Utils.HandleInterstitialReceivedAdEvent;
 				AdMobAndroidManager.interstitialDismissingScreenEvent += Utils.HandleInterstitialDismissingScreenEvent;
+				AdmobSessionStarted = true;
 			}
 		}
 		
