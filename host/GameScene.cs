@@ -7,15 +7,12 @@
 // The game's frame is tk2d's: origin at the bottom left of the camera, 480 x 800.
 using Dig;
 using UnityEngine;
+using static Scenes;
 
 public static class GameScene
 {
-	private static int guiLayer;
-
 	public static void Build()
 	{
-		guiLayer = LayerMask.NameToLayer("GUIButton");
-
 		GameObject cam = Node("tk2dCamera", null, 0, 0, -20);
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
@@ -363,48 +360,9 @@ public static class GameScene
 		sphere.isTrigger = true;
 	}
 
-	private static GameObject Node(string name, GameObject parent, float x, float y, float z)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-		{
-			go.transform.parent = parent.transform;
-		}
-		go.transform.localPosition = new Vector3(x, y, z);
-		return go;
-	}
-
-	private static GameObject Sprite(string name, GameObject parent, float x, float y, string sprite)
-	{
-		GameObject go = Node(name, parent, x, y, -1);
-		go.AddComponent<tk2dSprite>().SetSprite(sprite);
-		return go;
-	}
-
-	private static GameObject Sliced(string name, GameObject parent, float x, float y, string sprite)
-	{
-		GameObject go = Node(name, parent, x, y, -1);
-		go.AddComponent<tk2dSlicedSprite>().SetSprite(sprite);
-		return go;
-	}
-
-	private static GameObject Text(string name, GameObject parent, float x, float y, string text)
-	{
-		GameObject go = Node(name, parent, x, y, -1);
-		go.AddComponent<tk2dTextMesh>().text = text;
-		return go;
-	}
-
 	private static GameObject Label(GameObject go, string text)
 	{
 		Text(go.name + "Label", go, 0, 0, text);
-		return go;
-	}
-
-	private static GameObject Touchable(GameObject go, float radius)
-	{
-		go.layer = guiLayer;
-		go.AddComponent<SphereCollider>().radius = radius;
 		return go;
 	}
 }

@@ -3,15 +3,12 @@
 // found by enumeration) plus the screens' visible parts, each screen placed where MainMenu points the camera.
 using Dig;
 using UnityEngine;
+using static Scenes;
 
 public static class MenuScene
 {
-	private static int guiLayer;
-
 	public static void Build()
 	{
-		guiLayer = LayerMask.NameToLayer("GUIButton");
-
 		GameObject cam = Node("tk2dCamera", null, 0, 0, -99);
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
@@ -378,45 +375,6 @@ public static class MenuScene
 		close.AddComponent<tk2dSlicedSprite>();
 		close.AddComponent<tk2dButton>();
 		Text("StoreButton_CloseLabel", close, 0, 0, "BACK");
-	}
-
-	private static GameObject Node(string name, GameObject parent, float x, float y, float z)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-		{
-			go.transform.parent = parent.transform;
-		}
-		go.transform.localPosition = new Vector3(x, y, z);
-		return go;
-	}
-
-	private static GameObject Sprite(string name, GameObject parent, float x, float y, string sprite)
-	{
-		GameObject go = Node(name, parent, x, y, -1);
-		go.AddComponent<tk2dSprite>().SetSprite(sprite);
-		return go;
-	}
-
-	private static GameObject Sliced(string name, GameObject parent, float x, float y, string sprite)
-	{
-		GameObject go = Node(name, parent, x, y, -1);
-		go.AddComponent<tk2dSlicedSprite>().SetSprite(sprite);
-		return go;
-	}
-
-	private static GameObject Text(string name, GameObject parent, float x, float y, string text)
-	{
-		GameObject go = Node(name, parent, x, y, -1);
-		go.AddComponent<tk2dTextMesh>().text = text;
-		return go;
-	}
-
-	private static GameObject Touchable(GameObject go, float radius)
-	{
-		go.layer = guiLayer;
-		go.AddComponent<SphereCollider>().radius = radius;
-		return go;
 	}
 
 	// A menu button: sprite, touch collider, tk2dButton, the tag MainMenu enumerates, and its label as

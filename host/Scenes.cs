@@ -1,4 +1,5 @@
-// The scene registry: the layer names the scripts use and one builder per scene the game loads.
+// The scene registry: the layer names the scripts use and one builder per scene the game loads,
+// plus the small object makers both builders share.
 using UnityEngine;
 
 public static class Scenes
@@ -11,11 +12,43 @@ public static class Scenes
 		EngineHost.RegisterScene("MainGameScene", GameScene.Build);
 	}
 
-	private static void BuildCamera()
+	public static GameObject Node(string name, GameObject parent, float x, float y, float z)
 	{
-		GameObject cam = new GameObject("tk2dCamera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.AddComponent<tk2dCamera>();
+		GameObject go = new GameObject(name);
+		if (parent != null)
+		{
+			go.transform.parent = parent.transform;
+		}
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
+	public static GameObject Sprite(string name, GameObject parent, float x, float y, string sprite)
+	{
+		GameObject go = Node(name, parent, x, y, -1);
+		go.AddComponent<tk2dSprite>().SetSprite(sprite);
+		return go;
+	}
+
+	public static GameObject Sliced(string name, GameObject parent, float x, float y, string sprite)
+	{
+		GameObject go = Node(name, parent, x, y, -1);
+		go.AddComponent<tk2dSlicedSprite>().SetSprite(sprite);
+		return go;
+	}
+
+	public static GameObject Text(string name, GameObject parent, float x, float y, string text)
+	{
+		GameObject go = Node(name, parent, x, y, -1);
+		go.AddComponent<tk2dTextMesh>().text = text;
+		return go;
+	}
+
+	// A touch target for the scripts' raycasts: the GUIButton layer and a collider.
+	public static GameObject Touchable(GameObject go, float radius)
+	{
+		go.layer = LayerMask.NameToLayer("GUIButton");
+		go.AddComponent<SphereCollider>().radius = radius;
+		return go;
 	}
 }
