@@ -24,7 +24,7 @@ namespace Tests
 		}
 
 		// Starts the game (the first time on Fresh's start, then as a new process) and waits for the title screen.
-		public JobPlayer Start()
+		public JobPlayer Start(float seconds = 9)
 		{
 			if (started)
 			{
@@ -32,7 +32,20 @@ namespace Tests
 			}
 			started = true;
 			Game.Start();
-			Do("wait 9");
+			Do("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			return this;
+		}
+
+		// The menu as the game scene leaves it after winning level 45, which is too long and hard to win
+		// in a test: a new start whose Utils.gameState holds that level, its boss killed, its 4 skulls counted.
+		public JobPlayer BackFromWonLevel45()
+		{
+			Restart();
+			Utils.gameState = LevelDefinitions.GetLevel(45);
+			Utils.gameState.EndState = GameState.EndGameState.BossKilled;
+			Utils.gameState.SkullsMax = 4;
+			Game.Start();
+			Do("wait 0.1");
 			return this;
 		}
 
@@ -48,6 +61,20 @@ namespace Tests
 			return this;
 		}
 
+		// Level 1 won with every stone kept (no skull dug, one relic), from the loading screen to the
+		// victory banner: two towers, then dig, build and wait out each wave at triple speed.
+		public JobPlayer WinLevel1()
+		{
+			Do("wait 8", "tap TutorialButton_Close", "tap GroundTile_5_1", "tap IceButton", "tap GroundTile_5_3", "tap FireButton",
+				"tap SpeedButton", "tap DigSouthButton", "wait 15",
+				"tap DigEastButton", "tap DigEastButton", "tap DigSouthButton", "tap GroundTile_7_3", "tap IceButton", "wait 20",
+				"tap DigSouthButton", "tap GroundTile_7_2", "tap LightningButton", "wait 25",
+				"tap DigWestButton", "tap DigWestButton", "tap GroundTile_8_1", "tap FireButton", "tap DigSouthButton", "wait 40",
+				"tap DigSouthButton");
+			WaitUntil(() => Shown("EndGameScreen"), 60);
+			return this;
+		}
+
 		// Runs the commands; returns what they printed. A tap on a missing object or a script error fails.
 		public string Do(params string[] commands)
 		{
@@ -60,6 +87,16 @@ namespace Tests
 			Assert.DoesNotContain("no active object", printed);
 			Assert.DoesNotContain("error:", printed);
 			return printed;
+		}
+
+		// Plays on in tenths of a second until the player sees what the condition looks for, at most for the given time.
+		public void WaitUntil(Func<bool> seen, float seconds)
+		{
+			for (float t = 0; !seen(); t += 0.1f)
+			{
+				Assert.True(t < seconds, "not seen within " + seconds + " s");
+				Do("wait 0.1");
+			}
 		}
 
 		public bool Ended
