@@ -183,7 +183,7 @@ namespace Host
 			Print(go, 0);
 		}
 
-		// name (x, y) "text" [sprite] alpha A hidden
+		// name (x, y) "text" [sprite] alpha A playing CLIP hidden
 		private void Print(GameObject go, int depth)
 		{
 			Vector3 p = go.transform.localPosition;
@@ -205,6 +205,11 @@ namespace Host
 			if (alpha < 1f)
 			{
 				line.Append(" alpha ").Append(Number(alpha));
+			}
+			AudioSource audio = EngineHost.Peek<AudioSource>(go);
+			if (audio != null && audio.isPlaying && audio.clip != null)
+			{
+				line.Append(" playing ").Append(audio.clip.name);
 			}
 			Renderer renderer = EngineHost.Peek<Renderer>(go);
 			if (renderer != null && !renderer.enabled)
