@@ -113,13 +113,13 @@ namespace Dig
 				break;
 			}
 			
-			SetText(LabelDamage1, Common.Utils.GetTowerDamage(towerType, 1).ToString());
-			SetText(LabelDamage2, Common.Utils.GetTowerDamage(towerType, 2).ToString());
-			SetText(LabelDamage3, Common.Utils.GetTowerDamage(towerType, 3).ToString());
+			SetText(LabelDamage1, Common.Utils.GetTowerDamage(towerType, 1).ToString("G15"));
+			SetText(LabelDamage2, Common.Utils.GetTowerDamage(towerType, 2).ToString("G15"));
+			SetText(LabelDamage3, Common.Utils.GetTowerDamage(towerType, 3).ToString("G15"));
 			
-			SetText(LabelRange1, Common.Utils.GetTowerRange(towerType, 1).ToString());
-			SetText(LabelRange2, Common.Utils.GetTowerRange(towerType, 2).ToString());
-			SetText(LabelRange3, Common.Utils.GetTowerRange(towerType, 3).ToString());
+			SetText(LabelRange1, Common.Utils.GetTowerRange(towerType, 1).ToString("G7"));
+			SetText(LabelRange2, Common.Utils.GetTowerRange(towerType, 2).ToString("G7"));
+			SetText(LabelRange3, Common.Utils.GetTowerRange(towerType, 3).ToString("G7"));
 			
 			SetText(LabelFireRate1, Common.Utils.ZeroPadNumber(1f / Common.Utils.GetTowerCooldown(towerType, 1), 2));
 			SetText(LabelFireRate2, Common.Utils.ZeroPadNumber(1f / Common.Utils.GetTowerCooldown(towerType, 2), 2));
