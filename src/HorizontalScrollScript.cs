@@ -1,6 +1,7 @@
 /*
- * Slides a sprite along local x at ScrollSpeed units per second. Once it passes the right edge of
- * a 600-unit-wide area, it jumps back to just off the left edge, giving a looping strip.
+ * Slides a sprite along local x at ScrollSpeed units per second, rightwards unless ScrollRight is
+ * off. Once it passes the far edge of a 600-unit-wide area, it jumps back to just off the near
+ * edge, giving a looping strip.
  */
 using UnityEngine;
 
@@ -31,11 +32,12 @@ public class HorizontalScrollScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		sprite.transform.localPosition += new Vector3(Time.deltaTime * ScrollSpeed, 0.0f, 0.0f);
+		float direction = ScrollRight ? 1.0f : -1.0f;
+		sprite.transform.localPosition += new Vector3(Time.deltaTime * ScrollSpeed * direction, 0.0f, 0.0f);
 
-		if (sprite.transform.localPosition.x > ResetEndPoint)
+		if (sprite.transform.localPosition.x * direction > ResetEndPoint)
 		{
-			sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x - ResetJumpDistance, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
+			sprite.transform.localPosition = new Vector3(sprite.transform.localPosition.x - ResetJumpDistance * direction, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
 		}
 	}
 }

@@ -73,6 +73,9 @@ namespace Tests
 				Assert.Equal("+100", Text("TextEffect(Clone)/EffectText"));
 				p.Do("tap DigSouthButton", "wait 1.5", "tap DigEastButton");
 				Assert.Equal("1", Text("RelicLabel"));
+				// each edge tile keeps one side sprite however often its dug sides redraw it
+				var sides = Find("GroundParent").GetComponentsInChildren<tk2dSprite>().Where(s => s.name == "GroundSide(Clone)").Select(s => (s.transform.localPosition.x, s.transform.localPosition.y)).ToArray();
+				Assert.Equal(sides.Distinct().Count(), sides.Length);
 
 				p.Do("tap DigSouthButton", "wait 1.5", "tap DigSouthButton", "wait 1.5", "tap DigSouthButton", "wait 1.5");
 				Assert.Equal("CM_Game", EngineHost.Peek<AudioSource>(Find("Audio/MusicSource")).clip.name);
@@ -392,6 +395,8 @@ namespace Tests
 				p.Do("wait 0.1");
 				Assert.Equal((1000, 0), View);
 				Assert.Equal("EndGameText_Victory", Sprite("EndGameTitleSprite"));
+				// only the menu now shown still listens for the ads being removed, not the one left for the level
+				Assert.Single(((System.Delegate)typeof(Utils).GetField("RemoveAds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).GetInvocationList());
 
 				// level 18 starts X D D D S / D X C D D: west of the start is a dead end
 				p.Start().Level(18).Do("wait 8", "tap DigWestButton", "wait 0.6");

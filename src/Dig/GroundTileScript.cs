@@ -2,8 +2,8 @@
  * One tile of the shaft grid. Setup places it in its grid cell with rendering off. SetActive or
  * the single-flag setters then store its type and which sides are dug, and call DisplayTileType to
  * choose a sprite. Dug tiles pick a passage sprite from their open sides, undug tiles a dirt or
- * ore sprite, and tower tiles stay hidden. Columns 0 and 4 also get a side sprite, and lava tiles
- * get a lava overlay that is created once.
+ * ore sprite, and tower tiles stay hidden. Columns 0 and 4 also get a side sprite and lava tiles
+ * a lava overlay, each created once.
  */
 using UnityEngine;
 using Dig.Common;
@@ -218,8 +218,8 @@ namespace Dig
             if (!IsTower())
             {
                 // Columns 0 and 4 get a side sprite placed 90 units to the left or right of the
-                // tile.
-                if (X == 0 || X == 4)
+                // tile, made once per tile like the lava overlay.
+                if ((X == 0 || X == 4) && SideSprite == null)
                 {
                     SideSprite = ((GameObject)Instantiate(SideSpritePrefab)).GetComponent<tk2dSprite>();
                     SideSprite.transform.parent = GroundSprite.transform.parent;

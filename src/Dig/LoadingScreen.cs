@@ -58,7 +58,7 @@ namespace Dig
             Utils.playerState.LastTipMessage++;
             if (Utils.playerState.LastTipMessage >= TipMessages.Count)
             {
-                Utils.playerState.LastTipMessage = 1;
+                Utils.playerState.LastTipMessage = 0;
             }
             LevelNumber.text = "LEVEL " + Utils.gameState.LevelDefinition.LevelNumber.ToString();
             LevelNumber.Commit();

@@ -99,6 +99,11 @@ namespace Dig
 			SetupScreenAndAds ();
 		}
 
+		void OnDestroy ()
+		{
+			Utils.RemoveAds -= HandleUtilsRemoveAds;
+		}
+
 		private void Start ()
 		{
 			if (Utils.UseKongregateAPI && !Application.absoluteURL.ToLower ().StartsWith ("http://chat.kongregate.com")) {

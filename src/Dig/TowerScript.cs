@@ -306,7 +306,7 @@ namespace Dig
 		public void ActivateForHelpMenu(TowerType type, int level)
 		{
 			this.Type = type;
-			this.Level = 1;
+			this.Level = level;
 			
 			UpdateSprites();
 			

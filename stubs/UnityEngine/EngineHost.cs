@@ -1,6 +1,6 @@
 // Stands in for the Unity engine's player: scene registry and loading, the frame loop (Start, Update,
-// coroutines, triggers, timed Destroy), activation, Instantiate, touches and the back key. This class is
-// the host's side of the stand-in and is not one of Unity's names.
+// coroutines, triggers, timed Destroy, OnDestroy), activation, Instantiate, touches and the back key.
+// This class is the host's side of the stand-in and is not one of Unity's names.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -838,6 +838,11 @@ namespace UnityEngine
 			go.destroyed = true;
 			foreach (Component c in go.components)
 			{
+				// As in Unity, a script that woke hears OnDestroy when its object goes, also on a scene unload.
+				if (c.awake && !c.destroyed && c is MonoBehaviour)
+				{
+					Send((MonoBehaviour)c, "OnDestroy", null);
+				}
 				c.destroyed = true;
 			}
 			foreach (Transform child in go.transform.children)

@@ -840,7 +840,7 @@ namespace Dig.Common
 
 		public static string ZeroPadNumber(double d, int decimals)
 		{
-			string outVal = Math.Round(d, decimals).ToString();
+			string outVal = Math.Round(d, decimals).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			if (decimals > 0)
 			{
 				if (outVal.IndexOf(".") < 0)
