@@ -17,7 +17,7 @@ namespace Dig
         private tk2dSlicedSprite FOWBlackBackground;
         private Vector3 startPosition = Vector3.zero;
         private Vector3 currentPosition = Vector3.zero;
-        private Vector3 destinationPostition = Vector3.zero;
+        private Vector3 destinationPosition = Vector3.zero;
         private Vector3 normalMoveDistance = new Vector3(0, -80, 0);
         private Vector3 bossMoveDistance = new Vector3(0, -160f, 0);
         private bool movingDown = false;
@@ -47,12 +47,12 @@ namespace Dig
                 // is fed in as the first point, each step covers a growing share of the remaining
                 // gap.
                 distance += Time.deltaTime / 2.5f;
-                currentPosition.y = Mathfx.Hermite(currentPosition.y, destinationPostition.y, distance);
+                currentPosition.y = Mathfx.Hermite(currentPosition.y, destinationPosition.y, distance);
                 transform.localPosition = currentPosition;
 
                 // Unity's Vector3 equality allows a tiny tolerance, so the drop ends once y is
                 // close enough to the destination.
-                if (currentPosition == destinationPostition)
+                if (currentPosition == destinationPosition)
                 {
                     movingDown = false;
                 }
@@ -85,7 +85,7 @@ namespace Dig
         {
             startPosition = transform.localPosition;
             currentPosition = startPosition;
-            destinationPostition = startPosition + normalMoveDistance;
+            destinationPosition = startPosition + normalMoveDistance;
             distance = 0f;
             movingDown = true;
         }
@@ -94,7 +94,7 @@ namespace Dig
         {
             startPosition = transform.localPosition;
             currentPosition = startPosition;
-            destinationPostition = startPosition + bossMoveDistance;
+            destinationPosition = startPosition + bossMoveDistance;
             distance = 0f;
             movingDown = true;
             fadeAlpha = 1f;

@@ -192,7 +192,7 @@ namespace Dig
 			string hint = string.Empty;
 
 			int xp = 0;
-			int total = 0;
+			int rowXP = 0;
 
 			EndGameBackgroundSprite.spriteId = EndGameBackgroundSprite.GetSpriteIdByName (beatBoss ? "Background_Green_Large" : "Background_Red_Large");
 			EndGameTitleSprite.spriteId = EndGameTitleSprite.GetSpriteIdByName (beatBoss ? "EndGameText_Victory" : "EndGameText_Defeat");
@@ -201,27 +201,27 @@ namespace Dig
 			// Enemy XP is the share of the level's possible XP that was earned, times 60 × level
 			// number, times one plus the player's XP bonus. Example: 400 of 800 on level 5 with a
 			// 0.1 bonus gives 0.5 × 300 × 1.1 = 165. Convert.ToInt32 rounds halves to even.
-			total = Convert.ToInt32 (gameState.EnemiesKilledXP / Convert.ToDouble (gameState.LevelDefinition.GetTotalPossibleXP ()) * (60 * gameState.LevelDefinition.LevelNumber) * (1 + playerState.GetPlayerXPBonus ()));
+			rowXP = Convert.ToInt32 (gameState.EnemiesKilledXP / Convert.ToDouble (gameState.LevelDefinition.GetTotalPossibleXP ()) * (60 * gameState.LevelDefinition.LevelNumber) * (1 + playerState.GetPlayerXPBonus ()));
 
-			xp += total;
+			xp += rowXP;
 
-			SetText (EnemiesKilledXP, total.ToString () + " XP");
+			SetText (EnemiesKilledXP, rowXP.ToString () + " XP");
 			SetText (EnemiesKilledCount, gameState.EnemiesKilled.ToString ());
 			
 			// Skull XP is the share of skulls collected times 10 × level number; 3 of 4 on level 5
 			// gives 37.5, which rounds to 38. SkullsMax must be nonzero, because a NaN or infinite
 			// quotient makes Convert.ToInt32 throw.
-			total = Convert.ToInt32 (Convert.ToDouble (gameState.Skulls) / gameState.SkullsMax * (10 * gameState.LevelDefinition.LevelNumber));
-			xp += total;
-			SetText (SkullsCollectedXP, total.ToString () + " XP");
+			rowXP = Convert.ToInt32 (Convert.ToDouble (gameState.Skulls) / gameState.SkullsMax * (10 * gameState.LevelDefinition.LevelNumber));
+			xp += rowXP;
+			SetText (SkullsCollectedXP, rowXP.ToString () + " XP");
 			SetText (SkullsCollectedCount, gameState.Skulls.ToString () + "/" + gameState.SkullsMax.ToString ());
 
 			// Stones only pay on a boss kill: the share kept times 40 × level number. On a defeat
 			// the row shows 0 XP but still lists the count.
 			if (beatBoss) {
-				total = Convert.ToInt32 (Convert.ToDouble (gameState.SummoningStones) / gameState.SummoningStonesMax * (40 * gameState.LevelDefinition.LevelNumber));
-				xp += total;
-				SetText (StonesRemainingXP, total.ToString () + " XP");
+				rowXP = Convert.ToInt32 (Convert.ToDouble (gameState.SummoningStones) / gameState.SummoningStonesMax * (40 * gameState.LevelDefinition.LevelNumber));
+				xp += rowXP;
+				SetText (StonesRemainingXP, rowXP.ToString () + " XP");
 				SetText (StonesRemainingCount, gameState.SummoningStones.ToString () + "/" + gameState.SummoningStonesMax.ToString ());
 
 				// A boss kill on level 15, 30, 45 or 60 sets the matching flag on the player state
@@ -249,10 +249,10 @@ namespace Dig
 			// Relic XP is 10 percent of the XP summed so far, rounded, for each relic, so it
 			// depends on the rows above. Example: 203 XP and 2 relics give 20 × 2 = 40, for a
 			// total of 243.
-			total = gameState.Relics * Convert.ToInt32 (0.1 * xp);
-			xp += total;
+			rowXP = gameState.Relics * Convert.ToInt32 (0.1 * xp);
+			xp += rowXP;
 			
-			SetText (RelicsCollectedXP, total.ToString () + " XP");
+			SetText (RelicsCollectedXP, rowXP.ToString () + " XP");
 			SetText (RelicsCollectedCount, gameState.Relics.ToString ());
 
 			SetText (TotalXP, xp.ToString () + " XP");

@@ -1113,8 +1113,8 @@ namespace Dig
                         PlaySoundEffect(SE_PlaceTower);
                         ShowParticleEffect(Prefab_DustEffect, towerDialog.SelectedTile.transform.localPosition);
 
-                        SupportScript ts = ((GameObject)Instantiate(Prefab_SupportTower)).GetComponent<SupportScript>();
-                        ts.Activate(type, towerDialog.SelectedTile, SupportParentTransform);
+                        SupportScript ss = ((GameObject)Instantiate(Prefab_SupportTower)).GetComponent<SupportScript>();
+                        ss.Activate(type, towerDialog.SelectedTile, SupportParentTransform);
                         Utils.LogEvent("Gameplay Events", "Support Built", type.ToString());
 
                         gameBar.UpdateLabels();
@@ -1698,11 +1698,11 @@ namespace Dig
 
         private void ShowTutorialScreen(TutorialScreen.DisplayType type)
         {
-            float savedTimeScale = Time.deltaTime;
+            float deltaTime = Time.deltaTime;
             Time.timeScale = 0f;
             cameraScrollScript.enabled = false;
 
-            tutorialScreen.Show(type, savedTimeScale);
+            tutorialScreen.Show(type, deltaTime);
             TutorialButton.gameObject.SetActive(false);
             nextTutorialType = TutorialScreen.DisplayType.None;
         }

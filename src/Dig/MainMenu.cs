@@ -107,9 +107,9 @@ namespace Dig
 		private void Start ()
 		{
 			if (Utils.UseKongregateAPI && !Application.absoluteURL.ToLower ().StartsWith ("http://chat.kongregate.com")) {
-				var pos = GameObject.Find ("LoadingErrorScreen");
+				var loadingErrorScreen = GameObject.Find ("LoadingErrorScreen");
 
-				pos.transform.localPosition = new Vector3 (pos.transform.localPosition.x, pos.transform.localPosition.y, 3);
+				loadingErrorScreen.transform.localPosition = new Vector3 (loadingErrorScreen.transform.localPosition.x, loadingErrorScreen.transform.localPosition.y, 3);
 			} else {
 				GameObject.Find ("LoadingErrorScreen").SetActive (false);
 			}

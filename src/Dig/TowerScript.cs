@@ -156,8 +156,8 @@ namespace Dig
 				while( PotentialEnemies.Count > TargetEnemies.Count && TargetEnemies.Count < MaxTargets )
 				{
 					EnemyScript highestEnemy = null;//Enemy with highest progress
-					float highestEnemyModifier = -1000000;
-					float highestEnemyXModifier = -1000000;
+					float highestEnemyY = -1000000;
+					float highestEnemyX = -1000000;
 					for (int i = PotentialEnemies.Count-1; i >= 0; i--)
 					{
 						//Skip inactive enemies
@@ -166,30 +166,30 @@ namespace Dig
 							//Skip enemies we are already targeting
 							if( !TargetEnemies.Contains(PotentialEnemies[i]) )
 							{
-								if(highestEnemyModifier == -1000000 || PotentialEnemies[i].Position.y > highestEnemyModifier )
+								if(highestEnemyY == -1000000 || PotentialEnemies[i].Position.y > highestEnemyY )
 								{
-									highestEnemyModifier = PotentialEnemies[i].Position.y;
-									highestEnemyXModifier = PotentialEnemies[i].Position.x;
+									highestEnemyY = PotentialEnemies[i].Position.y;
+									highestEnemyX = PotentialEnemies[i].Position.x;
 									highestEnemy = PotentialEnemies[i];
 								}
-								else if( PotentialEnemies[i].Position.y == highestEnemyModifier )
+								else if( PotentialEnemies[i].Position.y == highestEnemyY )
 								{
 									if(PotentialEnemies[i].Data.CurrentDestination.x > PotentialEnemies[i].Position.x)
 									{
-										if(PotentialEnemies[i].Position.x > highestEnemyXModifier)
+										if(PotentialEnemies[i].Position.x > highestEnemyX)
 										{
-											highestEnemyModifier = PotentialEnemies[i].Position.y;
-											highestEnemyXModifier = PotentialEnemies[i].Position.x;
+											highestEnemyY = PotentialEnemies[i].Position.y;
+											highestEnemyX = PotentialEnemies[i].Position.x;
 											highestEnemy = PotentialEnemies[i];
 											continue;
 										}
 									}
 									if(PotentialEnemies[i].Data.CurrentDestination.x < PotentialEnemies[i].Position.x)
 									{
-										if(PotentialEnemies[i].Position.x < highestEnemyXModifier)
+										if(PotentialEnemies[i].Position.x < highestEnemyX)
 										{
-											highestEnemyModifier = PotentialEnemies[i].Position.y;
-											highestEnemyXModifier = PotentialEnemies[i].Position.x;
+											highestEnemyY = PotentialEnemies[i].Position.y;
+											highestEnemyX = PotentialEnemies[i].Position.x;
 											highestEnemy = PotentialEnemies[i];
 											continue;
 										}

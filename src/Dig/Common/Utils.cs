@@ -183,7 +183,7 @@ namespace Dig.Common
 
 		#region Advertising Control
 
-		public static float TimeSinceLastInterstialAd = Time.time;
+		public static float LastInterstitialAdTime = Time.time;
 		#endregion
 
 		#region GameObjects
@@ -199,7 +199,7 @@ namespace Dig.Common
 
 		#region API Keys
 		static string AnalyticsFlurryKeyAndroid_Free = "YOUR_FLURRY_API_KEY";
-		static string AbMobPublisherID = "YOUR_ADMOB_PUBLISHER_ID";
+		static string AdMobPublisherID = "YOUR_ADMOB_PUBLISHER_ID";
 		#endregion
 
 		#region Session flags
@@ -984,16 +984,16 @@ namespace Dig.Common
 		public static int GetPlayerLevel(int playerXP)
 		{
 			int level = 1;
-			double playerXP_double = playerXP;
+			double remainingXP = playerXP;
 			double requiredXP = 0d;
 			
 			while (level < PlayerLevelCap)
 			{
 				requiredXP = level * 100;
 				
-				if (playerXP_double >= requiredXP)
+				if (remainingXP >= requiredXP)
 				{
-					playerXP_double = playerXP_double - requiredXP;
+					remainingXP = remainingXP - requiredXP;
 					level++;
 				}
 				else
@@ -1153,7 +1153,7 @@ namespace Dig.Common
 		{
 			if (ShowInterstitialAds && AdMobAndroid.isInterstitalReady())
 			{
-				if (Time.time - TimeSinceLastInterstialAd > 30)
+				if (Time.time - LastInterstitialAdTime > 30)
 				{
 					if (gameState != null)
 					{
@@ -1161,7 +1161,7 @@ namespace Dig.Common
 						{
 							if (gameState.LevelDefinition.LevelNumber != 1)
 							{
-								TimeSinceLastInterstialAd = Time.time;
+								LastInterstitialAdTime = Time.time;
 								AdMobAndroid.displayInterstital();
 							}
 						}
