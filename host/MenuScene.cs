@@ -100,8 +100,7 @@ public static class MenuScene
 	private static void BuildLevelSelect()
 	{
 		GameObject screen = Node("LevelSelectScreen", null, 0, -1000, 10);
-		LevelSelectScreen script = screen.AddComponent<LevelSelectScreen>();
-		script.LevelButtonPrefab = LevelButtonPrefab();
+		screen.AddComponent<LevelSelectScreen>().LevelButtonPrefab = LevelButtonPrefab();
 
 		Text("LevelSelectDifficultyLabel", screen, 0, 350, "NORMAL");
 		Sprite("StarIcon", screen, -160, 300, "Star_Small");

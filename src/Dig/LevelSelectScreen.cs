@@ -101,8 +101,7 @@ namespace Dig
                     {
                         if (buttonNumber < allLevelButtons.Length)
                         {
-                            LevelButton button = new LevelButton(LevelButtonPrefab, parentButtonTransform, new Vector3(90 * col + page * 600, row * -115, 0.0f), buttonNumber + 1);
-                            allLevelButtons[buttonNumber] = button;
+                            allLevelButtons[buttonNumber] = new LevelButton(LevelButtonPrefab, parentButtonTransform, new Vector3(90 * col + page * 600, row * -115, 0.0f), buttonNumber + 1);
 
                             buttonNumber++;
                         }

@@ -1058,8 +1058,7 @@ namespace Dig
                     PlaySoundEffect(SE_PlaceTower);
                     ShowParticleEffect(Prefab_DustEffect, mineDialog.SelectedTile.transform.localPosition);
 
-                    MineScript ms = ((GameObject)Instantiate(Prefab_Mine)).GetComponent<MineScript>();
-                    mineDialog.SelectedTile.CurrentMine = ms;
+                    mineDialog.SelectedTile.CurrentMine = ((GameObject)Instantiate(Prefab_Mine)).GetComponent<MineScript>();
                     mineDialog.SelectedTile.CurrentMine.Activate(type, TowerParentTransform, EffectsParentTransform, mineDialog.SelectedTile.transform.localPosition);
                     mineDialog.SelectedTile.CurrentMine.MineDetonated += new MineScript.MineDetonatedEventHandler(HandleMineDetonated);
                     Utils.LogEvent("Gameplay Events", "Mine Built", type.ToString());

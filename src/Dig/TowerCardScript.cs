@@ -86,7 +86,7 @@ namespace Dig
 
         public void ShowTower(Dig.Common.Utils.TowerType Type, int Level, bool showBackground, double damageBonus, double rangeBonus)
 		{
-            SetText(TitleLabel, Dig.Common.Utils.GetTowerName(Type, Level).ToString());
+            SetText(TitleLabel, Dig.Common.Utils.GetTowerName(Type, Level));
 			
 			hasDamageBonus = (damageBonus > 0.0);
             baseDamage = Dig.Common.Utils.GetTowerDamage(Type, Level);

@@ -142,7 +142,7 @@ namespace Dig
 
 				// Whether the upgrade can be bought now, taken from CanUpgrade with the tower's
 				// type, level and XP; the last branch below overrides it to false.
-				bool affordable = CanUpgrade (SelectedTower.Type, SelectedTower.Level, SelectedTower.XP) ? true : false;
+				bool affordable = CanUpgrade (SelectedTower.Type, SelectedTower.Level, SelectedTower.XP);
 
 				// At levels 1 and 2 the upgrade is the same type one level up, e.g. a level 2 Fire
 				// tower offers Fire level 3. At level 3 the three base types branch into two

@@ -3475,9 +3475,7 @@ namespace Dig.Common
             // level is still null here when no case matched. Each call builds a new
             // LevelDefinition and a new GameState, so stages returned by separate calls share no
             // row arrays or spawn entries.
-            var state = new GameState(level);
-
-            return state;
+            return new GameState(level);
         }
     }
 }
