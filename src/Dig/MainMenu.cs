@@ -475,7 +475,7 @@ namespace Dig
 
 		private void CloseHelp ()
 		{
-			// make sure help has faded out before we show another screen
+			// Hide returns false when it only stepped back from a help page to the index
 			if (helpScreen.Hide (false)) {
 				// move to the previous screen
 				ShowScreen (previousScreen, false);

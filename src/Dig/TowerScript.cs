@@ -152,7 +152,7 @@ namespace Dig
 				}
 
 				//If we have more enemies around that we can fire at, continue so we can get a target
-				//TargetEnemies.Count < MaxTargets is for branching/lightning towers to prevent more than 2/4 targets at once
+				//TargetEnemies.Count < MaxTargets is for lightning/branching towers to prevent more than 2/4 targets at once
 				while( PotentialEnemies.Count > TargetEnemies.Count && TargetEnemies.Count < MaxTargets )
 				{
 					EnemyScript highestEnemy = null;//Enemy with highest progress

@@ -74,7 +74,7 @@ namespace Dig.Common
 
                 case 2:
                     // Level 2 has eight rows, Rows[0] to Rows[7], six of them above the B pair. It
-                    // is the first stage to use C tiles, with five of them spread across rows 1,
+                    // is the first stage to use C tiles, with six of them spread across rows 1,
                     // 2, 3 and 5.
                     level = new LevelDefinition(levelNumber);
                     
@@ -309,8 +309,7 @@ namespace Dig.Common
 
                 case 8:
                     // Level 8 spans eleven rows, nine above the B pair. Odd rows 1, 3, 5 and 7 all
-                    // have X in columns 1 and 3, with a different tile between them in column 2
-                    // each time.
+                    // have X in columns 1 and 3, with R, G, R and C between them in column 2.
                     level = new LevelDefinition(levelNumber);
                     
                     level.Rows[0] = new string[]
@@ -402,9 +401,8 @@ namespace Dig.Common
                     
                     level.Rows[0] = new string[]
                     {"G", "D", "D", "G", "D"};
-                    // Column 1 holds a lowercase r. C# string equality is case-sensitive by
-                    // default, so r and R are different values; keep the case exactly as written
-                    // when editing this row.
+                    // Column 1 holds a lowercase r. Utils.GetTileType upper-cases each code, so
+                    // it is a relic exactly as R is.
                     level.Rows[1] = new string[]
                     {"D", "r", "L", "D", "C"};
                     level.Rows[2] = new string[]
@@ -988,9 +986,8 @@ namespace Dig.Common
                     {"D", "C", "X", "D", "D"};
                     level.Rows[4] = new string[]
                     {"S", "D", "G", "D", "D"};
-                    // These are lowercase x, strings distinct from the uppercase X elsewhere,
-                    // since C# string equality is case-sensitive by default. Row 5 holds x in
-                    // every column except 2, where C sits.
+                    // These are lowercase x, which Utils.GetTileType upper-cases, so they are rock
+                    // as X is. Row 5 holds x in every column except 2, where C sits.
                     level.Rows[5] = new string[]
                     {"x", "x", "C", "x", "x"};
                     // Rows 6 to 11 keep x in columns 1 and 3, leaving columns 0, 2 and 4 as three
@@ -1295,8 +1292,8 @@ namespace Dig.Common
                     {"D", "C", "D", "D", "R"};
                     level.Rows[12] = new string[]
                     {"D", "D", "G", "S", "G"};
-                    // Column 1 is lowercase x beside an uppercase X in column 0; the two are
-                    // different strings, so this row holds both values.
+                    // Column 1 is lowercase x beside an uppercase X in column 0; Utils.GetTileType
+                    // upper-cases both, so both are rock.
                     level.Rows[13] = new string[]
                     {"X", "x", "D", "D", "D"};
                     level.Rows[14] = new string[]
@@ -1695,7 +1692,7 @@ namespace Dig.Common
                     {"B", "B", "B", "B", "B"};
 
                     // Fifteen entries over fourteen waves, totalling 121, with kinds limited to G,
-                    // F and E. Wave 8's 8 G at 900 has the shortest interval.
+                    // F and E. Wave 8's 10 G at 900 has the shortest interval.
                     level.EnemySpawns.Add(new EnemySpawnData(1, "G", 1, 6, 2500));
                     level.EnemySpawns.Add(new EnemySpawnData(2, "G", 1, 10, 1500));
                     level.EnemySpawns.Add(new EnemySpawnData(3, "F", 1, 8, 1500));
@@ -2229,8 +2226,8 @@ namespace Dig.Common
                     break;
 
                 case 42:
-                    // Level 42 has nineteen rows. Column 1 is X on rows 1 to 8 and column 3 on
-                    // rows 8 to 15, so row 8 is the one row where both are X.
+                    // Level 42 has nineteen rows. Column 1 is X on rows 1 to 8 and 15, and column 3
+                    // on rows 1 and 8 to 15, so rows 1, 8 and 15 have X in both.
                     level = new LevelDefinition(levelNumber);
 
                     level.Rows[0] = new string[]
@@ -2545,7 +2542,7 @@ namespace Dig.Common
                     level.Rows[12] = new string[]
                     {"G", "D", "C", "D", "G"};
                     // Row 13 mixes lowercase x in column 1 with uppercase X in columns 2 and 3;
-                    // each is kept as written, since they are different strings.
+                    // Utils.GetTileType upper-cases each, so all three are rock.
                     level.Rows[13] = new string[]
                     {"S", "x", "X", "X", "R"};
                     level.Rows[14] = new string[]
@@ -3029,7 +3026,7 @@ namespace Dig.Common
                     {"D", "D", "D", "G", "L"};
                     level.Rows[1] = new string[]
                     {"D", "D", "C", "D", "D"};
-                    // Column 1 is a lowercase x, a different string from X.
+                    // Column 1 is a lowercase x, read as X by Utils.GetTileType.
                     level.Rows[2] = new string[]
                     {"C", "x", "D", "G", "D"};
                     level.Rows[3] = new string[]
