@@ -104,7 +104,7 @@ namespace UnityEngine
 				{
 					if (go.activeInHierarchy)
 					{
-						Touch(c);
+						WakeIfAsleep(c);
 					}
 				}
 			}
@@ -379,7 +379,7 @@ namespace UnityEngine
 		}
 
 		// A component of a scene object looked up before its Awake ran is woken first.
-		internal static void Touch(Component c)
+		internal static void WakeIfAsleep(Component c)
 		{
 			if (!building && !c.awake && !c.destroyed && InScene(c.gameObject))
 			{

@@ -154,7 +154,7 @@ namespace UnityEngine
 			}
 			if (found != null)
 			{
-				EngineHost.Touch(found);
+				EngineHost.WakeIfAsleep(found);
 			}
 			return found;
 		}
@@ -182,7 +182,7 @@ namespace UnityEngine
 			Collect(this, found, includeInactive);
 			foreach (T c in found)
 			{
-				EngineHost.Touch(c);
+				EngineHost.WakeIfAsleep(c);
 			}
 			return found.ToArray();
 		}
