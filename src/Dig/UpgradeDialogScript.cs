@@ -4,8 +4,8 @@
  * While it is active, Update redraws the tower's XP progress each frame and, for a Charging tower,
  * its overcharge damage. The selected tile, tower, upgrade types, level, Cost and Sell are set
  * only by Show, Hide clears the tile, tower and support, and the getters hand them to callers, so
- * they only mean something between Show and Hide. A tower and a support are exclusive: whichever one Show fills,
- * the other is null.
+ * they only mean something between Show and Hide. A tower and a support are exclusive: whichever
+ * one Show fills, the other is null.
  */
 using UnityEngine;
 using System;
